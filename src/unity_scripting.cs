@@ -37,7 +37,6 @@ public enum AndroidDialogResult{ YES, NO, RATED, REMIND, DECLINED, CLOSED }
 public enum AndroidMonth{ JANUARY, FEBRUARY, MARCH, APRIL, MAY, JUNE, JULY, AUGUST, SEPTEMBER, OCTOBER, NOVEMBER, DECEMBER }
 public enum GADBannerSize{ BANNER = 1, SMART_BANNER = 2, FULL_BANNER = 3, LEADERBOARD = 4, MEDIUM_RECTANGLE = 5 }
 public enum GADInAppResolution{ RESOLUTION_SUCCESS, RESOLUTION_FAILURE, RESOLUTION_INVALID_PRODUCT, RESOLUTION_CANCELLED }
-public enum GAMECONTROLER{ typeTouch, typeButton }
 /// <summary>
 /// GLOBAL is 1 here but 0 in GPCollectionType; convert by name, not by number.
 /// </summary>
