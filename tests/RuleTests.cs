@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 // The rules under the menu's data, called as the scripts call them.
@@ -21,5 +23,22 @@ public class RuleTests
 
         data.F_AddHighScoreToList(299, "low", "5");
         Assert.Equal(new[] { "500", "300", "300" }, Main_Menu.m_ThePlayerHighScore.m_listScore);
+    }
+
+    [Fact]
+    public void StarterFileIsCopiedOnceThenLoadedAndSavedByRecordField()
+    {
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        string path = Application.persistentDataPath + "/HighScore.xml";
+        TextAsset starter = new TextAsset("HighScore", File.ReadAllText("HighScore.xml"));
+        TheXmlManager.F_WriteFileToCard(starter);
+        TheXmlManager.F_SaveDataXml(path, new List<string> { "Ann", "Bo" }, 0);
+        TheXmlManager.F_WriteFileToCard(starter);
+
+        List<string> names = new List<string>(), scores = new List<string>();
+        TheXmlManager.F_LoadDataXml(path, names, 0);
+        TheXmlManager.F_LoadDataXml(path, scores, 1);
+        Assert.Equal(new[] { "Ann", "Bo", "-", "-", "-" }, names);
+        Assert.Equal(new[] { "0", "0", "0", "0", "0" }, scores);
     }
 }
