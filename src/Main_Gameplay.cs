@@ -241,8 +241,8 @@ public class Main_Gameplay : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		F_ShowTimeDelay();
-		// In button mode F_Input still reads swipes; in touch mode nothing here reads them.
-		if(m_eGameControler==GAMECONTROLER.typeButton)
+		// Swipes are read in touch mode, where the move buttons are hidden.
+		if(m_eGameControler==GAMECONTROLER.typeTouch)
 		{
 			F_Input();
 		}

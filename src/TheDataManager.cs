@@ -42,7 +42,7 @@ public class TheDataManager : MonoBehaviour
 				if(i==1)
 				{
 					
-					if(Main_Menu.m_theWorld[i].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_1)
+					if(Main_Menu.m_theWorld[i-1].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_1)
 					{
 						Main_Menu.m_theWorld[i].m_blsUnlocked=true;
 						
@@ -53,7 +53,7 @@ public class TheDataManager : MonoBehaviour
 				if(i==2)
 				{
 					
-					if(Main_Menu.m_theWorld[i].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_2)
+					if(Main_Menu.m_theWorld[i-1].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_2)
 					{
 						Main_Menu.m_theWorld[i].m_blsUnlocked=true;
 						
@@ -64,7 +64,7 @@ public class TheDataManager : MonoBehaviour
 				if(i==3)
 				{
 					
-					if(Main_Menu.m_theWorld[i].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_3)
+					if(Main_Menu.m_theWorld[i-1].CountTotalStar()>=GameMode.m_iStarToUnlockWorld_3)
 					{
 						Main_Menu.m_theWorld[i].m_blsUnlocked=true;
 						

@@ -263,4 +263,13 @@ public class GameplayTests
         Assert.DoesNotContain("EffExplosion", screens[2]);
         Assert.DoesNotContain("EffDrop", screens[2]);
     }
+
+    [Fact]
+    public void TouchSwipeMovesThePieceAfterTheTutorial()
+    {
+        string[] screens = new Play().Screens(ToMenu, "call Code Controler touching", "call Code F_SetIndexOfWorldToLoad 0", "wait 1.1", "click Level (0)",
+            "wait 0.1", "call Code CloseTutorial", "wait 3.2", "show", "swipe 500 600 200 600", "show");
+        Assert.Equal(4, Falling(screens[1]).Count);
+        Assert.Equal(Falling(screens[1]).Select(c => (c.x - 1, c.y)).ToHashSet(), Falling(screens[2]));
+    }
 }

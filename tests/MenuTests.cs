@@ -161,4 +161,16 @@ public class MenuTests
         Assert.Contains("Code/m_txtTotalStar: text \"2/189\"", screens[1]);
         Assert.StartsWith("Gameplay", screens[2]);
     }
+
+    [Fact]
+    public void WorldOpensAtTheNextStartOnceTheWorldBeforeHasEnoughStars()
+    {
+        Play play = new Play();
+        play.Stars(1, Enumerable.Repeat(3, 57).ToArray());
+        string[] screens = play.Screens(ToMenu, "call Code F_OpenScreen Worlds", "wait 0.1", "show", "call Code F_SetIndexOfWorldToLoad 1", "wait 1.1", "show");
+        Assert.Contains("Worlds/World 2: image - RGBA(1, 1, 1, 1)", screens[1]);
+        Assert.Contains("World 2/Text_Star: text \"0/189\"", screens[1]);
+        Assert.Contains("World 3/Text_Star: text \"-/-\"", screens[1]);
+        Assert.StartsWith("LevelSelection", screens[2]);
+    }
 }
