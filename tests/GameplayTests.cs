@@ -13,6 +13,7 @@ public class GameplayTests
 {
     private static readonly string[] ToWorld = { ToMenu, "call Code F_SetIndexOfWorldToLoad 0", "wait 1.1" };
     private static readonly string[] Arcade = Commands(ToWorld, "click Level (0)", "wait 3.2");
+    private static readonly string[] TouchGame = { ToMenu, "call Code Controler touching", "call Code F_SetIndexOfWorldToLoad 0", "wait 1.1", "click Level (0)", "wait 0.1" };
     private static readonly string[] Left = Enumerable.Repeat("call Code F_MoveLeft", 10).ToArray();
     private static readonly string[] Drop = { "call Code F_MoveDownNow", "wait 0.8" };
     // T, S and Z at the left wall, J and L beside them, I upright in column 9: row 1 is full.
@@ -117,11 +118,14 @@ public class GameplayTests
     }
 
     [Fact]
-    public void FullRowExplodesTheRowsAboveDropAndItScores()
+    public void FullRowExplodesTheRowsAboveDropItScoresAndTheEffectsEnd()
     {
-        string[] screens = new Play().Screens(Commands(Arcade, FillRowOne, "show", "wait 1.5", "show"));
+        string[] screens = new Play().Screens(Commands(Arcade, FillRowOne, "show", "wait 2", "show"));
         Assert.Contains("TextContent: text \"Good!\"", screens[1]);
         Assert.Contains("EffExplosion: particles playing", screens[1]);
+        Assert.Contains("EffDrop: particles", screens[1]);
+        Assert.DoesNotContain("EffExplosion", screens[2]);
+        Assert.DoesNotContain("EffDrop", screens[2]);
         Assert.Contains("m_txtScore: text \"Score: 500\"", screens[2]);
         Assert.Equal(new HashSet<(int, int)> { (1, 1), (3, 1), (8, 1), (9, 1) }, Cells(screens[2], '#').Where(c => c.y == 1).ToHashSet());
     }
@@ -244,8 +248,7 @@ public class GameplayTests
     [Fact]
     public void TouchControllerHidesTheButtonsAndHoldsTimeForTheTutorial()
     {
-        string[] screens = new Play().Screens(ToMenu, "call Code Controler touching", "call Code F_SetIndexOfWorldToLoad 0", "wait 1.1", "click Level (0)",
-            "wait 2", "show", "call Code CloseTutorial", "wait 3.2", "show");
+        string[] screens = new Play().Screens(Commands(TouchGame, "wait 2", "show", "call Code CloseTutorial", "wait 3.2", "show"));
         Assert.DoesNotContain("Bt_Left", screens[1]);
         Assert.Contains("Tutorial: image", screens[1]);
         Assert.Empty(Falling(screens[1]));
@@ -255,20 +258,9 @@ public class GameplayTests
     }
 
     [Fact]
-    public void EffectsEndByThemselves()
-    {
-        string[] screens = new Play().Screens(Commands(Arcade, FillRowOne, "show", "wait 2", "show"));
-        Assert.Contains("EffExplosion: particles", screens[1]);
-        Assert.Contains("EffDrop: particles", screens[1]);
-        Assert.DoesNotContain("EffExplosion", screens[2]);
-        Assert.DoesNotContain("EffDrop", screens[2]);
-    }
-
-    [Fact]
     public void TouchSwipeMovesThePieceAfterTheTutorial()
     {
-        string[] screens = new Play().Screens(ToMenu, "call Code Controler touching", "call Code F_SetIndexOfWorldToLoad 0", "wait 1.1", "click Level (0)",
-            "wait 0.1", "call Code CloseTutorial", "wait 3.2", "show", "swipe 500 600 200 600", "show");
+        string[] screens = new Play().Screens(Commands(TouchGame, "call Code CloseTutorial", "wait 3.2", "show", "swipe 500 600 200 600", "show"));
         Assert.Equal(4, Falling(screens[1]).Count);
         Assert.Equal(Falling(screens[1]).Select(c => (c.x - 1, c.y)).ToHashSet(), Falling(screens[2]));
     }

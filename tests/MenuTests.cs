@@ -60,13 +60,17 @@ public class MenuTests
         Assert.Contains("Player/Name: input \"Ann Lee\"", play.Run(ToMenu, "call Code F_OpenScreen Player", "show"));
     }
 
+    // A panel as the change leaves it, then after a restart.
+    private static string[] ChangedAndRestarted(Play play, string panel, params string[] change) => new[]
+    {
+        play.Screens(new[] { ToMenu, "call Code F_OpenScreen " + panel }.Concat(change).Append("show").ToArray())[1],
+        play.Screens(ToMenu, "call Code F_OpenScreen " + panel, "show")[1],
+    };
+
     [Fact]
     public void DifficultyIsSavedTickedAndShownAfterARestart()
     {
-        Play play = new Play();
-        string[] screens = play.Screens(ToMenu, "call Code F_OpenScreen Player", "call Code SetDefficuft hard", "show");
-        screens = screens.Concat(play.Screens(ToMenu, "call Code F_OpenScreen Player", "show").Skip(1)).ToArray();
-        foreach (string screen in screens.Skip(1))
+        foreach (string screen in ChangedAndRestarted(new Play(), "Player", "call Code SetDefficuft hard"))
         {
             Assert.Contains("Player/Bt_Hard: image tick", screen);
             Assert.Contains("Player/Bt_Easy: image no tick", screen);
@@ -76,10 +80,7 @@ public class MenuTests
     [Fact]
     public void ControllerIsSavedTickedAndShownAfterARestart()
     {
-        Play play = new Play();
-        string[] screens = play.Screens(ToMenu, "call Code F_OpenScreen Settings", "call Code Controler touching", "show");
-        screens = screens.Concat(play.Screens(ToMenu, "call Code F_OpenScreen Settings", "show").Skip(1)).ToArray();
-        foreach (string screen in screens.Skip(1))
+        foreach (string screen in ChangedAndRestarted(new Play(), "Settings", "call Code Controler touching"))
         {
             Assert.Contains("Settings/Bt_Touching: image tick", screen);
             Assert.Contains("Settings/Bt_Button: image no tick", screen);
@@ -90,9 +91,7 @@ public class MenuTests
     public void MusicAndSoundButtonsMuteAndTheChoiceLastsToTheNextStart()
     {
         Play play = new Play();
-        string[] screens = play.Screens(ToMenu, "call Code F_OpenScreen Settings", "call Code SetMusicButton", "call Code SetSoundButton", "show");
-        screens = screens.Concat(play.Screens(ToMenu, "call Code F_OpenScreen Settings", "show").Skip(1)).ToArray();
-        foreach (string screen in screens.Skip(1))
+        foreach (string screen in ChangedAndRestarted(play, "Settings", "call Code SetMusicButton", "call Code SetSoundButton"))
         {
             Assert.Contains("Settings/Bt_Music: image - RGBA(0.5, 0.5, 0.5, 1)", screen);
             Assert.Contains("Settings/m_txtMusic: text \"Music off\"", screen);
