@@ -40,8 +40,9 @@ public class AudioManager : MonoBehaviour
 		}
 		DontDestroyOnLoad(gameObject);
 
-		// Needs the music instance's Start to have run already, or this throws.
-		m_AudioManager_Music.GetComponent<AudioSource>().volume=0;
+		// The music instance silences itself when its Start runs after this one.
+		if(m_AudioManager_Music!=null)
+			m_AudioManager_Music.GetComponent<AudioSource>().volume=0;
 		
 	}
 	

@@ -42,7 +42,7 @@ public class LevelSelection : MonoBehaviour
         // Example: on a 720 pixel wide screen this gives size 45.
         m_txtTotalStar.fontSize = Screen.width / 16;
         // Show total star
-        m_txtTotalStar.text = Main_Menu.m_theWorld[s_iIndexOfWorldToLoad].CountTotalStar().ToString() + "/" + 3 * GameMode.s_iMaxLevelOfWorld;
+        m_txtTotalStar.text = Main_Menu.m_theWorld[s_iIndexOfWorldToLoad].CountTotalStar().ToString() + "/" + 3 * (GameMode.s_iMaxLevelOfWorld + 1);
     }
 
     // Update is called once per frame

@@ -22,10 +22,10 @@ public class MainAds : MonoBehaviour
     
 	
     // Banner
+	// The banner made by the first call; later calls keep it.
+	static int id = 0;
 	public static void QuangCao_Banner()
     {
-		// id always starts at 0, so each call creates and shows a new banner.
-		int id = 0;
 		if(!UM_AdManager.IsInited)
             UM_AdManager.Init ();
 		
@@ -55,7 +55,6 @@ public class MainAds : MonoBehaviour
     // Share facebook
 	public static void Function_ShareFacebook(string _link)
     {
-        // The link is added straight after the text with no space between.
-        UM_ShareUtility.FacebookShare("Play with me!" + _link);
+        UM_ShareUtility.FacebookShare("Play with me! " + _link);
 	}
 }

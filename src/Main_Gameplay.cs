@@ -353,12 +353,14 @@ public class Main_Gameplay : MonoBehaviour {
 					m_txtWinAcLevel.text=m_txtLevel.text;
 					m_txtWinACScore.text="Score: "+m_iScore;
 					StartCoroutine(ShowStarWinner(0.5f));
-					// The stars and score for this level are overwritten even when they are lower
-					// than a stored result.
-					Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel]=m_iStar.ToString();
-					Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore[GameMode.s_iIndexOfLevel]=m_iScore.ToString();
-					TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore,0);
-					TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar,1);
+					// The stars and score for this level are kept only when the score beats the stored one.
+					if(m_iScore>int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore[GameMode.s_iIndexOfLevel]))
+					{
+						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel]=m_iStar.ToString();
+						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore[GameMode.s_iIndexOfLevel]=m_iScore.ToString();
+						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore,0);
+						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar,1);
+					}
 				}
 			}
 		}

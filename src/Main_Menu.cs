@@ -168,7 +168,7 @@ public class Main_Menu : MonoBehaviour
                 m_arrayButtonWoldSelection[_i].transform.FindChild("Image_Lock").GetComponent<Image>().color = new Color(0, 0, 0, 0);
                 m_arrayButtonWoldSelection[_i].transform.FindChild("Image_Star").GetComponent<Image>().color = new Color(1F, 1F, 1F, 1F);
                 // Example: 10 levels gives a maximum of 30.
-                m_arrayButtonWoldSelection[_i].transform.FindChild("Text_Star").GetComponent<Text>().text = m_theWorld[_i].CountTotalStar().ToString() + "/" + 3 * GameMode.s_iMaxLevelOfWorld;
+                m_arrayButtonWoldSelection[_i].transform.FindChild("Text_Star").GetComponent<Text>().text = m_theWorld[_i].CountTotalStar().ToString() + "/" + 3 * (GameMode.s_iMaxLevelOfWorld + 1);
 
             }
             else

@@ -177,6 +177,9 @@ public class GameplayTests
         string screen = play.Screens(Commands(Arcade, ToTarget, "wait 5", "show"))[1];
         Assert.Contains("WinArcade/Star 3: image - RGBA(1, 1, 1, 1)", screen);
         Assert.Equal("3", SavedStar(play, 0));
+        // A replay won with fewer points keeps the better result.
+        play.Run(Commands(Arcade, Drops(15), "wait 5"));
+        Assert.Equal("3", SavedStar(play, 0));
     }
 
     [Fact]
@@ -230,7 +233,7 @@ public class GameplayTests
         Assert.Contains("m_txtTime: text \"0:00\"", screens[2]);
         Assert.Contains("m_txtLevel: text \"LEVEL: 2\"", screens[2]);
         Assert.StartsWith("Menu", screens[3]);
-        Assert.Contains("[open url] \n[open url] http://more\n[share] Facebook: Play with me!http://share", output);
+        Assert.Contains("[open url] \n[open url] http://more\n[share] Facebook: Play with me! http://share", output);
     }
 
     [Fact]

@@ -24,7 +24,7 @@ public class MenuTests
         Assert.Contains("Music: audio volume 0.0", screens[1]);
         Assert.Contains("Music: audio volume 1", screens[2]);
         Assert.Contains("Worlds/World 1: image - RGBA(1, 1, 1, 1)", screens[2]);
-        Assert.Contains("World 1/Text_Star: text \"0/189\" size 28", screens[2]);
+        Assert.Contains("World 1/Text_Star: text \"0/192\" size 28", screens[2]);
         Assert.Contains("Worlds/World 4: image - RGBA(0.5, 0.5, 0.5, 1)", screens[2]);
         Assert.Contains("World 4/Text_Star: text \"-/-\"", screens[2]);
         Assert.Contains("Row 5/Score: text \"Score: 0\" size 32", screens[2]);
@@ -47,7 +47,7 @@ public class MenuTests
         Assert.Contains("Best: 1000", screens[3]);
         Assert.Contains("[ads] interstitial shown", screens[0]);
         Assert.Contains("[open url] http://like", output);
-        Assert.Contains("[share] Facebook: Play with me!http://share", output);
+        Assert.Contains("[share] Facebook: Play with me! http://share", output);
         Assert.Contains("[ads] banner 1 made at LowerCenter\n[ads] banner 1 shown", output);
     }
 
@@ -130,7 +130,7 @@ public class MenuTests
         Assert.Equal(64, Enumerable.Range(1, 64).Count(n => screens[1].Contains($"/Number: text \"{n}\"")));
         Assert.Contains("Page 1/Level (0): sprite level open", screens[1]);
         Assert.Contains("Page 1/Level (1): sprite level 0 stars", screens[1]);
-        Assert.Contains("Code/m_txtTotalStar: text \"0/189\"", screens[1]);
+        Assert.Contains("Code/m_txtTotalStar: text \"0/192\"", screens[1]);
         Assert.Contains("Dot 1: sprite dot on", screens[1]);
         Assert.Contains("Main Camera: camera at 6 0", screens[2]);
         Assert.Contains("Dot 2: sprite dot on", screens[2]);
@@ -157,7 +157,7 @@ public class MenuTests
         Assert.Contains("Page 1/Level (0): sprite level 2 stars", screens[1]);
         Assert.Contains("Page 1/Level (1): sprite level open", screens[1]);
         Assert.Contains("Page 1/Level (2): sprite level 0 stars", screens[1]);
-        Assert.Contains("Code/m_txtTotalStar: text \"2/189\"", screens[1]);
+        Assert.Contains("Code/m_txtTotalStar: text \"2/192\"", screens[1]);
         Assert.StartsWith("Gameplay", screens[2]);
     }
 
@@ -168,7 +168,7 @@ public class MenuTests
         play.Stars(1, Enumerable.Repeat(3, 57).ToArray());
         string[] screens = play.Screens(ToMenu, "call Code F_OpenScreen Worlds", "wait 0.1", "show", "call Code F_SetIndexOfWorldToLoad 1", "wait 1.1", "show");
         Assert.Contains("Worlds/World 2: image - RGBA(1, 1, 1, 1)", screens[1]);
-        Assert.Contains("World 2/Text_Star: text \"0/189\"", screens[1]);
+        Assert.Contains("World 2/Text_Star: text \"0/192\"", screens[1]);
         Assert.Contains("World 3/Text_Star: text \"-/-\"", screens[1]);
         Assert.StartsWith("LevelSelection", screens[2]);
     }
