@@ -15,9 +15,9 @@ public class GroupBlock : MonoBehaviour {
 	public bool bl_AllowRotationLimit=false;		// biến cho 1 goup chỉ quay no spin 
 	public bool bl_AllowMoveDow=true;						// biến cho phép rơi (true khi tạo blockgroup)
 	public GameObject obj_EffDrop;
-	private float fl_SpeedMoceDown;				// tốc độ rơi
+	private float fl_SpeedMoveDown;				// tốc độ rơi
 
-	private Main_Gameplay _mainGamepaly;			// script main game
+	private Main_Gameplay _mainGameplay;			// script main game
 
 	// start
 	void Start () {
@@ -29,8 +29,8 @@ public class GroupBlock : MonoBehaviour {
 			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePoision();
 		}
 		obj_Shadow.name="Shadow";
-		_mainGamepaly =  GameObject.Find("Code").GetComponent<Main_Gameplay>();
-		fl_SpeedMoceDown = _mainGamepaly.fl_SpeedToGroupBlockGoDown;
+		_mainGameplay =  GameObject.Find("Code").GetComponent<Main_Gameplay>();
+		fl_SpeedMoveDown = _mainGameplay.fl_SpeedToGroupBlockGoDown;
 	}
 
 	// update
@@ -81,7 +81,7 @@ public class GroupBlock : MonoBehaviour {
 	// function to Move Right
 	public void F_MoveRight(){
 		F_FindLimit();
-		if(LIMIT_Right < (_mainGamepaly.PLAY_WIDTH-1)){
+		if(LIMIT_Right < (_mainGameplay.PLAY_WIDTH-1)){
 			transform.position+=new Vector3(1f,0,0);
 			if(obj_Shadow!=null){
 				obj_Shadow.transform.position=new Vector3(transform.position.x,0,transform.position.z);
@@ -111,8 +111,8 @@ public class GroupBlock : MonoBehaviour {
         // After a turn, blocks may stick out past a wall, so the piece is shifted back inside. For
         // example, with width 10 and LIMIT_Right 11, it moves 2 to the left.
         F_FindLimit();          
-		if(LIMIT_Right > _mainGamepaly.PLAY_WIDTH-1){
-			transform.position=transform.position-new Vector3(LIMIT_Right-(_mainGamepaly.PLAY_WIDTH-1),0,0);
+		if(LIMIT_Right > _mainGameplay.PLAY_WIDTH-1){
+			transform.position=transform.position-new Vector3(LIMIT_Right-(_mainGameplay.PLAY_WIDTH-1),0,0);
 			F_FindLimit();
 		}
 
@@ -131,7 +131,7 @@ public class GroupBlock : MonoBehaviour {
 	public void F_MoveDownRightNow(){
 		// At 120 units a second the piece lands almost at once, and any speed above 40 also spawns
 		// the landing effect.
-		fl_SpeedMoceDown = 120;
+		fl_SpeedMoveDown = 120;
 	}
 	
 	// function to Move Down
@@ -139,10 +139,10 @@ public class GroupBlock : MonoBehaviour {
 		if(bl_AllowMoveDow == true){
 			// Moves at most speed times deltaTime per frame. MoveTowards returns the exact target
 			// once the gap fits in one step, so the equality check below does succeed.
-			transform.position=Vector3.MoveTowards(transform.position,obj_Shadow.transform.position,fl_SpeedMoceDown * Time.deltaTime);
+			transform.position=Vector3.MoveTowards(transform.position,obj_Shadow.transform.position,fl_SpeedMoveDown * Time.deltaTime);
 			if(transform.position == obj_Shadow.transform.position){
 				// tạo hiệu ứng chính
-				if(fl_SpeedMoceDown>40){
+				if(fl_SpeedMoveDown>40){
 					Instantiate (obj_EffDrop, obj_Shadow.transform.position - new Vector3 (0, 0, 0.5f), Quaternion.identity);
 				}
 				// Cleared first so the landing code runs only once, because the shadow is
@@ -152,8 +152,8 @@ public class GroupBlock : MonoBehaviour {
 				F_FindLimit();
 				StartCoroutine(F_NextGroup());
 				// Cộng Điem cho block
-				_mainGamepaly.m_iScore += _mainGamepaly.m_iSetScoreBlock;
-				_mainGamepaly.F_UpLevel();
+				_mainGameplay.m_iScore += _mainGameplay.m_iSetScoreBlock;
+				_mainGameplay.F_UpLevel();
 				AudioManager.m_AudioManager_Sound.F_PlayOneShot (AudioManager.m_AudioManager_Sound.au_GroupTouchGround, 0.5f);
 			}
 		}
@@ -163,11 +163,11 @@ public class GroupBlock : MonoBehaviour {
 	IEnumerator F_NextGroup(){
 		// Blocks join the grid only after this delay, and a new piece is born only if that step
 		// did not end the game.
-		yield return new WaitForSeconds(_mainGamepaly.fl_TimeDelayToBornGroupBlock);
+		yield return new WaitForSeconds(_mainGameplay.fl_TimeDelayToBornGroupBlock);
 		F_AddToFullTrack();
-		_mainGamepaly.F_UpdateLimitArray();
+		_mainGameplay.F_UpdateLimitArray();
 		if(GameMode.STATUS_GAMEOVER == false){
-			_mainGamepaly.F_BornGoupBlock();
+			_mainGameplay.F_BornGoupBlock();
 		}
 	}
 
@@ -177,26 +177,26 @@ public class GroupBlock : MonoBehaviour {
 		// its rounded y.
 		for(int i=0; i<=3;i++){
 			GameObject _child=transform.GetChild(i).gameObject;
-			_mainGamepaly.List_LineSensor[Mathf.RoundToInt( _child.transform.position.y)].Arr_Detroy[Mathf.RoundToInt(_child.transform.position.x)]=_child;
+			_mainGameplay.List_LineSensor[Mathf.RoundToInt( _child.transform.position.y)].Arr_Detroy[Mathf.RoundToInt(_child.transform.position.x)]=_child;
 
 			_child.gameObject.tag="Blocked";
-			if(_mainGamepaly.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_CheckFull()){
-				_mainGamepaly.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_DestroyList();
-				_mainGamepaly.m_iLineTGetScore++;
+			if(_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_CheckFull()){
+				_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_DestroyList();
+				_mainGameplay.m_iLineTGetScore++;
 			}
 			// Checked for each block, and the flag guard stops the result coroutine from starting
 			// twice.
-			if(_mainGamepaly.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_CheckGameOver() && GameMode.STATUS_GAMEOVER==false){
+			if(_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_CheckGameOver() && GameMode.STATUS_GAMEOVER==false){
 				GameMode.STATUS_GAMEOVER = true;
-				StartCoroutine(_mainGamepaly.F_ShowResuft(3f));
+				StartCoroutine(_mainGameplay.F_ShowResuft(3f));
 				Debug.Log("GAME OVER NOW!!!!");
 			}
 		}
-		if(_mainGamepaly.m_iLineTGetScore!=0)
+		if(_mainGameplay.m_iLineTGetScore!=0)
 		{
-			_mainGamepaly.TextEffContent (_mainGamepaly.m_iLineTGetScore);
+			_mainGameplay.TextEffContent (_mainGameplay.m_iLineTGetScore);
 		}
 		// Reset so the count covers only this piece's landing.
-		_mainGamepaly.m_iLineTGetScore=0;
+		_mainGameplay.m_iLineTGetScore=0;
 	}
 }

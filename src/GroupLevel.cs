@@ -44,8 +44,8 @@ public class GroupLevel : MonoBehaviour
             {
                 // A level with no stars opens once the level before it has at least one star; this
                 // reads the previous entry, which may be on the page before.
-                int _startPreviousLevel = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].s_ListLevelStar[16 * m_iIndexGroupLevel + i - 1]);
-                if (_startPreviousLevel > 0)
+                int _starPreviousLevel = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].s_ListLevelStar[16 * m_iIndexGroupLevel + i - 1]);
+                if (_starPreviousLevel > 0)
                     _obj.GetComponent<SpriteRenderer>().sprite = m_levelSelection.m_sprLevelButton[4];
             }
         }

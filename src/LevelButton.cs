@@ -6,22 +6,22 @@ using UnityEngine;
 public class LevelButton : MonoBehaviour
 {
 
-    private Vector2 m_vNewPoision;
+    private Vector2 m_vNewPosition;
 
-    private Vector2 m_vOldPoision;
+    private Vector2 m_vOldPosition;
 
     public int m_iIndexLevel;
 
     void OnMouseDown()
     {
-        m_vOldPoision = Input.mousePosition;
+        m_vOldPosition = Input.mousePosition;
     }
 
     void OnMouseUp()
     {
-        m_vNewPoision = Input.mousePosition;
+        m_vNewPosition = Input.mousePosition;
 
-        float _flAmplitude = Mathf.Abs(m_vNewPoision.x - m_vOldPoision.x);
+        float _flAmplitude = Mathf.Abs(m_vNewPosition.x - m_vOldPosition.x);
         // A drag of 20 pixels or more across x counts as a page swipe, not a tap.
         if (_flAmplitude < 20.0F)
         {

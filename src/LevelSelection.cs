@@ -6,9 +6,9 @@ using UnityEngine.UI;
 /// </summary>
 public class LevelSelection : MonoBehaviour
 {
-    private Vector2 m_vOldPoision;
+    private Vector2 m_vOldPosition;
 
-    private Vector2 m_vNewPoision;
+    private Vector2 m_vNewPosition;
 
     public CameraMain m_CameraMain;
 
@@ -56,7 +56,7 @@ public class LevelSelection : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
-            m_vOldPoision = Input.mousePosition;
+            m_vOldPosition = Input.mousePosition;
             // Each new press lets the next swipe count once more.
             if (m_bAllowMove == false)
             {
@@ -66,8 +66,8 @@ public class LevelSelection : MonoBehaviour
 
         if (Input.GetMouseButton(0))
         {
-            m_vNewPoision = Input.mousePosition;
-            float _flAmplitude = m_vNewPoision.x - m_vOldPoision.x;
+            m_vNewPosition = Input.mousePosition;
+            float _flAmplitude = m_vNewPosition.x - m_vOldPosition.x;
             // Dragging right by more than 80 pixels pages back, left pages forward. The camera
             // must sit exactly on a page position, so nothing happens while it is still moving.
             if (_flAmplitude > 80.0F)

@@ -213,21 +213,21 @@ public class Main_Gameplay : MonoBehaviour {
 			{
 				Destroy(obj_NextGroup.transform.GetChild(0).gameObject);
 			}
-			GameObject _temp=null;
+			GameObject _preview=null;
 			// The preview wraps to the first prefab, matching the wrap of m_iIndexOfGroup above.
 			if(m_iIndexOfGroup==obj_GroupBlock.Length-1)
 			{
-				_temp=Instantiate(obj_GroupBlock[0]);	
+				_preview=Instantiate(obj_GroupBlock[0]);	
 			}
 			else
             {
-				_temp=Instantiate(obj_GroupBlock[m_iIndexOfGroup+1]);	
+				_preview=Instantiate(obj_GroupBlock[m_iIndexOfGroup+1]);	
 			}
-			_temp.name="icon";
+			_preview.name="icon";
 			// The GroupBlock component is removed so the preview copy stays a static icon.
-			Destroy(_temp.GetComponent<GroupBlock>());
-			_temp.transform.SetParent(obj_NextGroup.transform);
-			_temp.transform.localPosition=Vector3.zero;
+			Destroy(_preview.GetComponent<GroupBlock>());
+			_preview.transform.SetParent(obj_NextGroup.transform);
+			_preview.transform.localPosition=Vector3.zero;
 		}
 	}
 	#endregion
@@ -235,7 +235,7 @@ public class Main_Gameplay : MonoBehaviour {
 	private Vector3 m_vOldPosition,m_vNewPosition;
 	#endregion
 	#region Time Of GameMode
-	private float int_Timer=0.0f;
+	private float fl_Timer=0.0f;
 	public Text txt_Timer;
 	#endregion
 	// Update is called once per frame
@@ -316,9 +316,9 @@ public class Main_Gameplay : MonoBehaviour {
 			}
 			else 
 			{
-				float _count=m_iBarScore.fillAmount;
+				float _fill=m_iBarScore.fillAmount;
 
-				if(_count<GameMode.s_flStar1)
+				if(_fill<GameMode.s_flStar1)
 				{
 					AudioManager.m_AudioManager_Sound.F_PlayOneShot(AudioManager.m_AudioManager_Sound.au_Loser,1);
 					AudioManager.m_AudioManager_Music.F_VolumeIsZero();
@@ -334,11 +334,11 @@ public class Main_Gameplay : MonoBehaviour {
 					// Each band includes its lower bound, and anything at or above the third
 					// threshold gets 3 stars. Example: thresholds 0.3, 0.6, 0.9 with fill 0.65
 					// give 2 stars.
-					if(_count >=GameMode.s_flStar1 && _count <GameMode.s_flStar2)
+					if(_fill >=GameMode.s_flStar1 && _fill <GameMode.s_flStar2)
 					{
 						m_iStar=1;
 					}
-					else if(_count >=GameMode.s_flStar2 && _count <GameMode.s_flStar3)
+					else if(_fill >=GameMode.s_flStar2 && _fill <GameMode.s_flStar3)
 					{
 						m_iStar=2;
 					}
@@ -391,7 +391,7 @@ public class Main_Gameplay : MonoBehaviour {
 		}
 	}
 	#region Action With Score
-	private float m_iScoreToCompair=0;
+	private float m_fScoreToCompare=0;
 	
 	/// <summary>
 	/// Moves the shown score toward the real score each frame and snaps it once the gap is under
@@ -399,16 +399,16 @@ public class Main_Gameplay : MonoBehaviour {
 	/// </summary>
 	public void F_GetScore()
 	{
-		if(m_iScoreToCompair <m_iScore)
+		if(m_fScoreToCompare <m_iScore)
 		{
-			m_iScoreToCompair =Mathf.Lerp(m_iScoreToCompair,m_iScore,5.5f*Time.deltaTime);
-			if(m_iScore-m_iScoreToCompair <0.5f)
+			m_fScoreToCompare =Mathf.Lerp(m_fScoreToCompare,m_iScore,5.5f*Time.deltaTime);
+			if(m_iScore-m_fScoreToCompare <0.5f)
 			{
-				m_iScoreToCompair =m_iScore;
+				m_fScoreToCompare =m_iScore;
 			}
 			F_ShowBar();
-			m_txtScore.text="Score: "+Mathf.RoundToInt(m_iScoreToCompair);
-			if(GameMode.s_iGameMode==1 && m_iScoreToCompair>=m_iTagetScore)
+			m_txtScore.text="Score: "+Mathf.RoundToInt(m_fScoreToCompare);
+			if(GameMode.s_iGameMode==1 && m_fScoreToCompare>=m_iTagetScore)
 			{
 				// This runs on every frame while the shown score is still catching up past the
 				// target, so several result coroutines can start; the m_bAllowContinueGame check
@@ -546,9 +546,9 @@ public class Main_Gameplay : MonoBehaviour {
 	{
 		if(!GameMode.STATUS_GAMEOVER)
 		{
-			int_Timer += Time.deltaTime;
-			int mins = (int)int_Timer / 60;
-			int secs = (int)(int_Timer - (mins * 60));
+			fl_Timer += Time.deltaTime;
+			int mins = (int)fl_Timer / 60;
+			int secs = (int)(fl_Timer - (mins * 60));
 			if(secs<=9)
 				txt_Timer.text = mins + ":0" + secs;
 			else
@@ -568,11 +568,11 @@ public class Main_Gameplay : MonoBehaviour {
 		{
 			for(int j=0; j<=List_LineSensor[i].Arr_Detroy.Length-1;j++)
 			{
-				GameObject _BlockPos=List_LineSensor[i].Arr_Detroy[j];
-				if(_BlockPos!=null)
+				GameObject _block=List_LineSensor[i].Arr_Detroy[j];
+				if(_block!=null)
 				{
-				int _x=Mathf.RoundToInt(_BlockPos.transform.position.x);
-				int _y=Mathf.RoundToInt(_BlockPos.transform.position.y);
+				int _x=Mathf.RoundToInt(_block.transform.position.x);
+				int _y=Mathf.RoundToInt(_block.transform.position.y);
 				// Rounded x must be a valid index into ar_LimitGround.
 				ar_LimitGround[_x]=_y;
 				}
@@ -752,13 +752,13 @@ public class Main_Gameplay : MonoBehaviour {
 		{
 			// Classic fill is the shown score over the best score, so it is above 1 (clamped by
 			// Image) once the best is beaten. Arcade fill is over the target score.
-			m_iBarScore.fillAmount=(m_iScoreToCompair)/	PlayerPrefs.GetInt("bestscore");
+			m_iBarScore.fillAmount=(m_fScoreToCompare)/	PlayerPrefs.GetInt("bestscore");
 
 		}
 		else
 		{
 
-			m_iBarScore.fillAmount=(m_iScoreToCompair)/m_iTagetScore;
+			m_iBarScore.fillAmount=(m_fScoreToCompare)/m_iTagetScore;
 		}
 	}
 	public void TextEffContent(int pLine)

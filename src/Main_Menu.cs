@@ -242,12 +242,12 @@ public class Main_Menu : MonoBehaviour
     }
 
     // MODE OF GAME ENDLESS OR CHALENGE
-    public void F_OpenSenceModeEndless(int iIndexOfmMode)
+    public void F_OpenSenceModeEndless(int iIndexOfMode)
     {
-        GameMode.s_iGameMode = iIndexOfmMode;
-        if (iIndexOfmMode == 0)
+        GameMode.s_iGameMode = iIndexOfMode;
+        if (iIndexOfMode == 0)
             Debug.Log("ENDLESS MODE!" + GameMode.s_iGameMode);
-        else if (iIndexOfmMode == 1)
+        else if (iIndexOfMode == 1)
             Debug.Log("CHALENGE MODE!" + GameMode.s_iGameMode);
     }
 
@@ -340,15 +340,15 @@ public class Main_Menu : MonoBehaviour
         }
     }
 
-    public void SetDefficuft(string pString)
+    public void SetDefficuft(string pDef)
     {
         AudioManager.m_AudioManager_Sound.F_PlayOneShot(AudioManager.m_AudioManager_Sound.au_Button, 1.0F);
         // The value is saved and read back, so GameMode gets the stored value.
-        PlayerPrefs.SetString("def", pString);
+        PlayerPrefs.SetString("def", pDef);
         PlayerPrefs.Save();
 
         GameMode.s_strDef = PlayerPrefs.GetString("def");
-        switch (pString)
+        switch (pDef)
         {
             case "easy":
                 m_btHard.GetComponent<Image>().sprite = m_spNotTick;

@@ -91,7 +91,7 @@ public class TheDataManager : MonoBehaviour
 	/// </summary>
 	public void F_AddHighScoreToList(int pScore,string pPlayerName,string pDate)
 	{
-		int IndexNeedingApdation=0;
+		int indexToInsert=0;
 		
 		for(int i= 0;i<=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1;i++)
 		{
@@ -99,7 +99,7 @@ public class TheDataManager : MonoBehaviour
 			
 			if(pScore <comingscore)
 			{
-				IndexNeedingApdation= i+1;
+				indexToInsert= i+1;
 			}
 			else
 			{
@@ -108,22 +108,22 @@ public class TheDataManager : MonoBehaviour
 		}
 
 		// A score below every entry, or an empty table, adds nothing.
-		if(IndexNeedingApdation<=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1)
+		if(indexToInsert<=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1)
 		{
 			// Copies from the bottom up so no row is overwritten before it moves; the last row
 			// drops off.
-			for(int j=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1;j>=IndexNeedingApdation+1;j--)
+			for(int j=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1;j>=indexToInsert+1;j--)
 			{
 				Main_Menu.m_ThePlayerHighScore.m_listPlayerName[j]=Main_Menu.m_ThePlayerHighScore.m_listPlayerName[j-1];
 				Main_Menu.m_ThePlayerHighScore.m_listScore[j]=Main_Menu.m_ThePlayerHighScore.m_listScore[j-1];
 				Main_Menu.m_ThePlayerHighScore.m_listDate[j]=Main_Menu.m_ThePlayerHighScore.m_listDate[j-1];
 			}
 			
-			Main_Menu.m_ThePlayerHighScore.m_listPlayerName[IndexNeedingApdation]=pPlayerName;
+			Main_Menu.m_ThePlayerHighScore.m_listPlayerName[indexToInsert]=pPlayerName;
 			
-			Main_Menu.m_ThePlayerHighScore.m_listScore[IndexNeedingApdation]=pScore.ToString();
+			Main_Menu.m_ThePlayerHighScore.m_listScore[indexToInsert]=pScore.ToString();
 		
-			Main_Menu.m_ThePlayerHighScore.m_listDate[IndexNeedingApdation]=pDate;
+			Main_Menu.m_ThePlayerHighScore.m_listDate[indexToInsert]=pDate;
 
 		}
 	

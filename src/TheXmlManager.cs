@@ -7,10 +7,10 @@ public class TheXmlManager : MonoBehaviour
 {
 
 	/// <summary>
-	/// Each root child is one record and _childNote picks its field; values are appended, never
+	/// Each root child is one record and _childNode picks its field; values are appended, never
 	/// cleared.
 	/// </summary>
-	public static void F_LoadDataXml(string path,List<string> _list,int _childNote)
+	public static void F_LoadDataXml(string path,List<string> _list,int _childNode)
 	{
 		Debug.Log("PATH: "+path);
 		XmlDocument doc = new XmlDocument ();
@@ -21,7 +21,7 @@ public class TheXmlManager : MonoBehaviour
 		
 		for(int i=0;i<=data.ChildNodes.Count-1;i++)
 		{
-			_list.Add(data.ChildNodes[i].ChildNodes[_childNote].InnerText);
+			_list.Add(data.ChildNodes[i].ChildNodes[_childNode].InnerText);
 		}
 	}
 	
@@ -29,7 +29,7 @@ public class TheXmlManager : MonoBehaviour
 	/// Only overwrites existing nodes; a list longer than the record count throws, and the file
 	/// must already exist.
 	/// </summary>
-	public static void F_SaveDataXml(string path,List<string> _list,int _childNote)
+	public static void F_SaveDataXml(string path,List<string> _list,int _childNode)
 	{
 		XmlDocument doc = new XmlDocument ();
 		doc.XmlResolver = null;
@@ -40,7 +40,7 @@ public class TheXmlManager : MonoBehaviour
 		
 		for(int i=0;i<=_list.Count-1;i++)
 		{
-			data.ChildNodes[i].ChildNodes[_childNote].InnerText=_list[i];
+			data.ChildNodes[i].ChildNodes[_childNode].InnerText=_list[i];
 		}
 		
 		doc.Save(path); 
