@@ -26,7 +26,7 @@ public class GroupBlock : MonoBehaviour {
 			// destroys the copy.
 			obj_Shadow = (GameObject)Instantiate(obj_Shadow, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 			F_FindLimit();
-			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePoision();
+			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePosition();
 		}
 		obj_Shadow.name="Shadow";
 		_mainGameplay =  GameObject.Find("Code").GetComponent<Main_Gameplay>();
@@ -68,13 +68,13 @@ public class GroupBlock : MonoBehaviour {
 		if(LIMIT_Left>0){
 			transform.position+=new Vector3(-1f,0,0);
 			if(obj_Shadow!=null){
-				// The shadow goes to y 0 at the new column before F_UpdatePoision is called.
+				// The shadow goes to y 0 at the new column before F_UpdatePosition is called.
 				obj_Shadow.transform.position=new Vector3(transform.position.x,0,transform.position.z);
 			}
 			F_FindLimit();
 		}	
 		if(obj_Shadow!=null){
-			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePoision();
+			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePosition();
 		}
 	}
 
@@ -89,7 +89,7 @@ public class GroupBlock : MonoBehaviour {
 			F_FindLimit();
 		}
 		if(obj_Shadow!=null){
-			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePoision();
+			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePosition();
 		}
 	}
 
@@ -123,7 +123,7 @@ public class GroupBlock : MonoBehaviour {
 		if(obj_Shadow!=null){
 			obj_Shadow.transform.eulerAngles=transform.eulerAngles;
 			obj_Shadow.transform.position=new Vector3(transform.position.x, obj_Shadow.transform.position.y, transform.position.z);
-			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePoision();
+			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePosition();
 		}
 	}
 
@@ -167,7 +167,7 @@ public class GroupBlock : MonoBehaviour {
 		F_AddToFullTrack();
 		_mainGameplay.F_UpdateLimitArray();
 		if(GameMode.STATUS_GAMEOVER == false){
-			_mainGameplay.F_BornGoupBlock();
+			_mainGameplay.F_BornGroupBlock();
 		}
 	}
 

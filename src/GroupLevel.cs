@@ -32,7 +32,7 @@ public class GroupLevel : MonoBehaviour
 
             // The star value is used as a sprite index, so it must parse as an int from 0 to 3.
             // Index 4 is kept for the open but unplayed look.
-            int _star = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].s_ListLevelStar[16 * m_iIndexGroupLevel + i]);
+            int _star = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].m_listLevelStar[16 * m_iIndexGroupLevel + i]);
 
             _obj.GetComponent<SpriteRenderer>().sprite = m_levelSelection.m_sprLevelButton[_star];
 
@@ -44,7 +44,7 @@ public class GroupLevel : MonoBehaviour
             {
                 // A level with no stars opens once the level before it has at least one star; this
                 // reads the previous entry, which may be on the page before.
-                int _starPreviousLevel = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].s_ListLevelStar[16 * m_iIndexGroupLevel + i - 1]);
+                int _starPreviousLevel = int.Parse(Main_Menu.m_theWorld[LevelSelection.s_iIndexOfWorldToLoad].m_listLevelStar[16 * m_iIndexGroupLevel + i - 1]);
                 if (_starPreviousLevel > 0)
                     _obj.GetComponent<SpriteRenderer>().sprite = m_levelSelection.m_sprLevelButton[4];
             }

@@ -32,16 +32,16 @@ public class LevelButton : MonoBehaviour
             GameMode.s_iIndexOfLevel = m_iIndexLevel;
             AudioManager.m_AudioManager_Sound.F_PlayOneShot(AudioManager.m_AudioManager_Sound.au_Button, 1.0F);
             // LEVEL 01
-            if (m_iIndexLevel == 0 || int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel]) > 0)
+            if (m_iIndexLevel == 0 || int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelStar[GameMode.s_iIndexOfLevel]) > 0)
             {
                 Debug.Log("THE WORLD " + GameMode.s_iIndexOfWorld + ", WITH LEVEL " + GameMode.s_iIndexOfLevel);
                 ClassButton.F_OpenScene(ClassButton.SceneGameplay);
             }
-            else if (m_iIndexLevel > 0 && int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel]) == 0)
+            else if (m_iIndexLevel > 0 && int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelStar[GameMode.s_iIndexOfLevel]) == 0)
             {
                 // Same rule as GroupLevel: a level with no stars needs stars on the level before
                 // it.
-                if (int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel - 1]) > 0)
+                if (int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelStar[GameMode.s_iIndexOfLevel - 1]) > 0)
                     ClassButton.F_OpenScene(ClassButton.SceneGameplay);
                 else
                     Debug.Log("CAN'T OPEN THIS LEVEL!");

@@ -130,7 +130,7 @@ public class LineSensor : MonoBehaviour {
 		}
 		_mainGameplay.F_UpdateLimitArray();
 		// Find depends on the active shadow being named Shadow.
-		GameObject.Find("Shadow").GetComponent<ShadownGroupBlock>().F_UpdatePoision();	// goi hàm update shaddow sau khi đã dời xong childd
+		GameObject.Find("Shadow").GetComponent<ShadownGroupBlock>().F_UpdatePosition();	// goi hàm update shaddow sau khi đã dời xong childd
 	}
 
 	// function to update limit ground

@@ -16,7 +16,7 @@ public class MainAds : MonoBehaviour
 		if (!UM_AdManager.IsInited)
             UM_AdManager.Init ();
 		
-		Quangcao_Intersititial();
+		Quangcao_Interstitial();
 	}
 	
     
@@ -37,7 +37,7 @@ public class MainAds : MonoBehaviour
 	}
  
     // Interstitial ads
-    public static void Quangcao_Intersititial()
+    public static void Quangcao_Interstitial()
     {
         // A failing set-up is ignored and the interstitial is still requested.
         try

@@ -67,7 +67,7 @@ public class Main_Gameplay : MonoBehaviour {
 		m_iCountAds++;
 		if(m_iCountAds==5)
 		{
-			MainAds.Quangcao_Intersititial();
+			MainAds.Quangcao_Interstitial();
 			m_iCountAds=1;
 		}
 		m_fWaitTomoveFast=m_fSetWaitTomoveFast;
@@ -154,7 +154,7 @@ public class Main_Gameplay : MonoBehaviour {
 	IEnumerator F_Wait(float _time)
 	{
 		yield return new WaitForSeconds(_time);
-		F_BornGoupBlock();
+		F_BornGroupBlock();
 	}
 	#region Count Time Delay
 	/// <summary>
@@ -192,7 +192,7 @@ public class Main_Gameplay : MonoBehaviour {
 	/// Spawns the next prefab in cyclic order at a random spawn point, then rebuilds the preview
 	/// from the prefab after it. Does nothing once the game is lost or finished.
 	/// </summary>
-	public void F_BornGoupBlock()
+	public void F_BornGroupBlock()
 	{
 		if(!bl_LOSE && m_bAllowContinueGame)
 		{
@@ -354,12 +354,12 @@ public class Main_Gameplay : MonoBehaviour {
 					m_txtWinACScore.text="Score: "+m_iScore;
 					StartCoroutine(ShowStarWinner(0.5f));
 					// The stars and score for this level are kept only when the score beats the stored one.
-					if(m_iScore>int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore[GameMode.s_iIndexOfLevel]))
+					if(m_iScore>int.Parse(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelScore[GameMode.s_iIndexOfLevel]))
 					{
-						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar[GameMode.s_iIndexOfLevel]=m_iStar.ToString();
-						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore[GameMode.s_iIndexOfLevel]=m_iScore.ToString();
-						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelScore,0);
-						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].s_ListLevelStar,1);
+						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelStar[GameMode.s_iIndexOfLevel]=m_iStar.ToString();
+						Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelScore[GameMode.s_iIndexOfLevel]=m_iScore.ToString();
+						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelScore,0);
+						TheXmlManager.F_SaveDataXml(Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_strPathDataUser,Main_Menu.m_theWorld[GameMode.s_iIndexOfWorld].m_listLevelStar,1);
 					}
 				}
 			}
@@ -593,7 +593,7 @@ public class Main_Gameplay : MonoBehaviour {
 	#endregion
 	#region Action With Button
 	public void F_ButtonPause(){
-		MainAds.Quangcao_Intersititial();
+		MainAds.Quangcao_Interstitial();
 		AudioManager.m_AudioManager_Sound.F_PlayOneShot(AudioManager.m_AudioManager_Sound.au_Button,1);
 		// Pausing freezes the game with timeScale 0; only Resume sets it back to 1.
 		Time.timeScale=0;

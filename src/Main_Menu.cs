@@ -126,7 +126,7 @@ public class Main_Menu : MonoBehaviour
             m_ThePlayerHighScore = new ThePlayer();
             m_ThePlayerHighScore.Init();
 
-            TheDataManager.Instance.F_LoadHightScore();
+            TheDataManager.Instance.F_LoadHighScore();
 
             m_blsLoadedData = true;
         }

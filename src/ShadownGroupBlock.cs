@@ -20,7 +20,7 @@ public class ShadownGroupBlock : MonoBehaviour
         _mainGameplay = GameObject.Find("Code").GetComponent<Main_Gameplay>();
         F_FindLimit();
         //Update poision block
-        F_UpdatePoision();
+        F_UpdatePosition();
     }
 
     private void F_FindLimit()
@@ -44,7 +44,7 @@ public class ShadownGroupBlock : MonoBehaviour
         }
     }
 
-    public void F_UpdatePoision()
+    public void F_UpdatePosition()
     {
         F_FindLimit();
         // Example: a smallest gap of 4 moves the group down 3, leaving that child at ground plus

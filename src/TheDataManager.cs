@@ -28,8 +28,8 @@ public class TheDataManager : MonoBehaviour
 	{
 			for(int i=0;i<=m_NumOfWorld-1;i++)
 			{	
-				TheXmlManager.F_LoadDataXml(Main_Menu.m_theWorld[i].m_strPathDataUser,Main_Menu.m_theWorld[i].s_ListLevelScore,0);	
-				TheXmlManager.F_LoadDataXml(Main_Menu.m_theWorld[i].m_strPathDataUser,Main_Menu.m_theWorld[i].s_ListLevelStar,1);	
+				TheXmlManager.F_LoadDataXml(Main_Menu.m_theWorld[i].m_strPathDataUser,Main_Menu.m_theWorld[i].m_listLevelScore,0);	
+				TheXmlManager.F_LoadDataXml(Main_Menu.m_theWorld[i].m_strPathDataUser,Main_Menu.m_theWorld[i].m_listLevelStar,1);	
 				
 				// WORLD 1
 				if(i==0)			
@@ -76,7 +76,7 @@ public class TheDataManager : MonoBehaviour
 			Debug.Log("LOAD DATA TO WORLD DONE!");
 	}
 	
-	public void F_LoadHightScore()
+	public void F_LoadHighScore()
 	{
 		TheXmlManager.F_LoadDataXml(ThePathManager.s_strPathHighScore,Main_Menu.m_ThePlayerHighScore.m_listPlayerName,0);
 		TheXmlManager.F_LoadDataXml(ThePathManager.s_strPathHighScore,Main_Menu.m_ThePlayerHighScore.m_listScore,1);

@@ -5,13 +5,13 @@ public class TheWorld : MonoBehaviour
 {
 	public string m_strPathDataUser;
 	public bool m_blsUnlocked;
-	public List<string> s_ListLevelScore;
-	public List<string> s_ListLevelStar;
+	public List<string> m_listLevelScore;
+	public List<string> m_listLevelStar;
 	
 	public void Init()
 	{
-		s_ListLevelScore=new List<string>();
-		s_ListLevelStar=new List<string>();
+		m_listLevelScore=new List<string>();
+		m_listLevelStar=new List<string>();
 		m_blsUnlocked=false;
 		m_strPathDataUser=string.Empty;
 	}
@@ -24,9 +24,9 @@ public class TheWorld : MonoBehaviour
 	{
 		int total=0;
 		
-		for(int i=0;i<=s_ListLevelStar.Count-1;i++)
+		for(int i=0;i<=m_listLevelStar.Count-1;i++)
 		{
-			int scoreStar=int.Parse(s_ListLevelStar[i]);
+			int scoreStar=int.Parse(m_listLevelStar[i]);
 			total+=scoreStar;
 		}
 		return total;
