@@ -24,7 +24,7 @@ public class GroupBlock : MonoBehaviour {
 		if(obj_Shadow!=null){
 			// The prefab reference is replaced by its own instance, so later code moves and
 			// destroys the copy.
-			obj_Shadow = (GameObject)Instantiate(obj_Shadow, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			obj_Shadow = Instantiate(obj_Shadow, transform.position, Quaternion.identity);
 			F_FindLimit();
 			obj_Shadow.GetComponent<ShadownGroupBlock>().F_UpdatePosition();
 		}
@@ -42,21 +42,21 @@ public class GroupBlock : MonoBehaviour {
 	private void F_FindLimit(){
 		// Limits use the children's world positions rounded to whole cells, so they follow
 		// rotation.
-		LIMIT_Left=Mathf.RoundToInt(transform.GetChild(0).transform.position.x);
-		LIMIT_Right=Mathf.RoundToInt(transform.GetChild(0).transform.position.x);
-		LIMIT_Bottom=Mathf.RoundToInt(transform.GetChild(0).transform.position.y);
+		LIMIT_Left=Mathf.RoundToInt(transform.GetChild(0).position.x);
+		LIMIT_Right=Mathf.RoundToInt(transform.GetChild(0).position.x);
+		LIMIT_Bottom=Mathf.RoundToInt(transform.GetChild(0).position.y);
 
 		for(int i=0; i<= transform.childCount-1; i++){
-			if(LIMIT_Left >= Mathf.RoundToInt(transform.GetChild(i).transform.position.x)){
-				LIMIT_Left = Mathf.RoundToInt(transform.GetChild(i).transform.position.x);
+			if(LIMIT_Left >= Mathf.RoundToInt(transform.GetChild(i).position.x)){
+				LIMIT_Left = Mathf.RoundToInt(transform.GetChild(i).position.x);
 			}
 			
-			if(LIMIT_Right <= Mathf.RoundToInt(transform.GetChild(i).transform.position.x)){
-				LIMIT_Right = Mathf.RoundToInt(transform.GetChild(i).transform.position.x);
+			if(LIMIT_Right <= Mathf.RoundToInt(transform.GetChild(i).position.x)){
+				LIMIT_Right = Mathf.RoundToInt(transform.GetChild(i).position.x);
 			}
 
-			if(LIMIT_Bottom >= Mathf.RoundToInt(transform.GetChild(i).transform.position.y)){
-				LIMIT_Bottom = Mathf.RoundToInt(transform.GetChild(i).transform.position.y);
+			if(LIMIT_Bottom >= Mathf.RoundToInt(transform.GetChild(i).position.y)){
+				LIMIT_Bottom = Mathf.RoundToInt(transform.GetChild(i).position.y);
 			}
 		}
 	}
@@ -179,7 +179,7 @@ public class GroupBlock : MonoBehaviour {
 			GameObject _child=transform.GetChild(i).gameObject;
 			_mainGameplay.List_LineSensor[Mathf.RoundToInt( _child.transform.position.y)].Arr_Detroy[Mathf.RoundToInt(_child.transform.position.x)]=_child;
 
-			_child.gameObject.tag="Blocked";
+			_child.tag="Blocked";
 			if(_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_CheckFull()){
 				_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].F_DestroyList();
 				_mainGameplay.m_iLineTGetScore++;

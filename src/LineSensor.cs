@@ -77,14 +77,14 @@ public class LineSensor : MonoBehaviour {
 			for(int i=0; i<=Arr_Detroy.Length-1;i++){
 				yield return new WaitForSeconds(0.01f);
 				Instantiate(obj_EffExploition, Arr_Detroy[i].transform.position + new Vector3(0, 0, -2), Quaternion.identity);
-				Destroy(Arr_Detroy[i].gameObject);
+				Destroy(Arr_Detroy[i]);
 				Arr_Detroy[i]=null;
 			}
 		}else{																// xóa theo thứ tự trái qua phải
 			for(int i=Arr_Detroy.Length-1; i>=0;i--){
 				yield return new WaitForSeconds(0.01f);
 				Instantiate(obj_EffExploition, Arr_Detroy[i].transform.position + new Vector3(0, 0, -2), Quaternion.identity);
-				Destroy(Arr_Detroy[i].gameObject);
+				Destroy(Arr_Detroy[i]);
 				Arr_Detroy[i]=null;
 			}
 		}
@@ -123,7 +123,7 @@ public class LineSensor : MonoBehaviour {
 						
 						_mainGameplay.List_LineSensor[Mathf.RoundToInt(_child.transform.position.y)].Arr_Detroy[Mathf.RoundToInt(_child.transform.position.x)]=_child;
 						
-						_child.gameObject.tag="Block";
+						_child.tag="Block";
 					}
 				}
 			}

@@ -204,8 +204,7 @@ public class Main_Gameplay : MonoBehaviour {
 			// The integer upper bound is exclusive and one is subtracted as well, so the last
 			// spawn point in tran_Poision is never chosen.
 			int _pos=UnityEngine.Random.Range(0,tran_Poision.Length-1);
-			GameObject _player=Instantiate(obj_GroupBlock[m_iIndexOfGroup],tran_Poision[_pos].position,Quaternion.identity) as GameObject;
-			PLAYER=_player;
+			PLAYER=Instantiate(obj_GroupBlock[m_iIndexOfGroup],tran_Poision[_pos].position,Quaternion.identity);
 			PLAYER.transform.parent=Tran_GroupBlock;
 			// Removes the old preview before adding the new one, so only one preview child stays
 			// under obj_NextGroup.
@@ -525,8 +524,8 @@ public class Main_Gameplay : MonoBehaviour {
 			if(_tempBlock!=null){
 				int _lineY=Mathf.RoundToInt(_tempBlock.transform.position.y);
 				int _posX=Mathf.RoundToInt(_tempBlock.transform.position.x);
-				_tempBlock.gameObject.tag="Blocked";
-				List_LineSensor[_lineY].GetComponent<LineSensor>().Arr_Detroy[_posX]=_tempBlock;
+				_tempBlock.tag="Blocked";
+				List_LineSensor[_lineY].Arr_Detroy[_posX]=_tempBlock;
 			}
 		}
 		int_IndewRemoveArr=0;

@@ -92,14 +92,14 @@ public class Main_Menu : MonoBehaviour
 
         if (!GameObject.Find("Music"))
         {
-            MUSIC = Instantiate(MUSIC, Vector3.zero, Quaternion.identity) as GameObject;
-            MUSIC.gameObject.name = "Music";
+            MUSIC = Instantiate(MUSIC, Vector3.zero, Quaternion.identity);
+            MUSIC.name = "Music";
         }
 
         if (!GameObject.Find("Sound"))
         {
-            SOUND = Instantiate(SOUND, Vector3.zero, Quaternion.identity) as GameObject;
-            SOUND.gameObject.name = "Sound";
+            SOUND = Instantiate(SOUND, Vector3.zero, Quaternion.identity);
+            SOUND.name = "Sound";
         }
 
     }
@@ -227,13 +227,13 @@ public class Main_Menu : MonoBehaviour
             switch (index)
             {
                 case 1:
-                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").transform.FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_1 + "</i> stars at Room 01 !";
+                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_1 + "</i> stars at Room 01 !";
                     break;
                 case 2:
-                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").transform.FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_2 + "</i> stars at The Room 02 !";
+                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_2 + "</i> stars at The Room 02 !";
                     break;
                 case 3:
-                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").transform.FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_3 + "</i> stars at The Room 03 !";
+                    Instance.m_objScreenNotEngouhtStar.transform.FindChild("Image_Board").FindChild("Text_Conten").GetComponent<Text>().text = "This Room requests <i>" + GameMode.m_iStarToUnlockWorld_3 + "</i> stars at The Room 03 !";
                     break;
             }
             

@@ -27,13 +27,13 @@ public class ShadownGroupBlock : MonoBehaviour
     {
         //Limit Bottom and minimum distance to ground
 
-        LIMIT_Bottom = Mathf.RoundToInt(transform.GetChild(0).transform.position.y);
+        LIMIT_Bottom = Mathf.RoundToInt(transform.GetChild(0).position.y);
         int_MinDistanceToGround = 20;
         for (int i = 0; i <= transform.childCount - 1; i++)
         {
             // Gap between this child and the ground at its rounded x; that x must be a valid index
             // into ar_LimitGround. Example: child at y 7 over ground 3 gives 4.
-            int _distance = Mathf.RoundToInt(transform.GetChild(i).transform.position.y) - _mainGameplay.ar_LimitGround[Mathf.RoundToInt(transform.GetChild(i).transform.position.x)];
+            int _distance = Mathf.RoundToInt(transform.GetChild(i).position.y) - _mainGameplay.ar_LimitGround[Mathf.RoundToInt(transform.GetChild(i).position.x)];
             // Uses >= so on a tie the later child wins the index; starting from 20 means gaps
             // above 20 are never picked up.
             if (int_MinDistanceToGround >= _distance)

@@ -95,15 +95,9 @@ public class TheDataManager : MonoBehaviour
 		
 		for(int i= 0;i<=Main_Menu.m_ThePlayerHighScore.m_listScore.Count-1;i++)
 		{
-			int comingscore=int.Parse(Main_Menu.m_ThePlayerHighScore.m_listScore[i]);
-			
-			if(pScore <comingscore)
+			if(pScore <int.Parse(Main_Menu.m_ThePlayerHighScore.m_listScore[i]))
 			{
 				indexToInsert= i+1;
-			}
-			else
-			{
-			
 			}
 		}
 

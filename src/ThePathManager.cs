@@ -10,7 +10,6 @@ public class ThePathManager : MonoBehaviour
 	{
 		// A fresh list each call keeps repeated Init from adding paths twice.
 		s_listPathScoreAndStar=new List<string>();
-		s_listPathScoreAndStar.Clear();
 		
 		s_strPathHighScore =Application.persistentDataPath + "/HighScore.xml";
 				

@@ -26,8 +26,7 @@ public class TheWorld : MonoBehaviour
 		
 		for(int i=0;i<=m_listLevelStar.Count-1;i++)
 		{
-			int scoreStar=int.Parse(m_listLevelStar[i]);
-			total+=scoreStar;
+			total+=int.Parse(m_listLevelStar[i]);
 		}
 		return total;
 	}

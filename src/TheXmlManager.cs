@@ -55,9 +55,7 @@ public class TheXmlManager : MonoBehaviour
 		// Copies only when absent, so stored user data is never replaced.
 		if(!File.Exists(Application.persistentDataPath+"/"+_data.name+".xml"))
 		{
-			string newDataContent = _data.text;	
-			
-			File.WriteAllText(Application.persistentDataPath+"/"+_data.name+".xml",newDataContent);
+			File.WriteAllText(Application.persistentDataPath+"/"+_data.name+".xml",_data.text);
 		}
 		
 	}
