@@ -160,7 +160,7 @@ public class Main_Menu : MonoBehaviour
     /// </summary>
     void SetColorForWorldSelection()
     {
-        for (int _i = 0; _i < 4; _i++)
+        for (int _i = 0; _i < m_arrayButtonWoldSelection.Length; _i++)
         {
             if (m_theWorld[_i].m_blsUnlocked == true)
             {
@@ -217,7 +217,7 @@ public class Main_Menu : MonoBehaviour
         if (m_theWorld[index].m_blsUnlocked)
         {
             obj_TranSceneOut.SetActive(true);
-            StartCoroutine(F_Scene("LevelSelection"));
+            StartCoroutine(F_Scene(ClassButton.SceneLevelSelection));
         }
         else
         {

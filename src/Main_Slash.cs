@@ -21,6 +21,6 @@ public class Main_Slash : MonoBehaviour
 	{
 		// Waits in scaled time; the Menu scene must be in the build settings.
 		yield return new WaitForSeconds(_time);
-		SceneManager.LoadScene("Menu");
+		SceneManager.LoadScene(ClassButton.SceneMenu);
 	}
 }
